@@ -33,10 +33,14 @@ public class JobTests {
 		return PlayerLoop.log.Where(l => l.StartsWith("Sound")).ToArray();
 	}
 
-	static MenuManager_2 Open(string scene){
+	static void Open(string scene){
 		Scenes.Load(scene);
 		Scenes.Run(0);
-		return scene == "Menu" ? Get<MenuManager_2>("menu") : null;
+	}
+
+	static MenuManager_2 OpenMenu(){
+		Open("Menu");
+		return Get<MenuManager_2>("menu");
 	}
 
 	[Theory]
@@ -48,7 +52,7 @@ public class JobTests {
 	[InlineData("openInappStore", "cashInapp", CashInAppOpen, false)]
 	[InlineData("showHomeObjects", "home", Home, false)]
 	public void MenuPanels(string click, string panel, MenuManager_2.MenuState state, bool ad){
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		Scenes.Tap("menu", click);
 		Assert.Equal(new[] { panel }, panels.Where(Shown));
 		Assert.Equal(state, menu.currentMenuState);
@@ -57,7 +61,7 @@ public class JobTests {
 
 	[Fact]
 	public void BackKeyIsIgnoredForASecondThenQuitsFromHomeAndGoesHomeFromElsewhere(){
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		PlayerLoop.Press(KeyCode.Escape);
 		Scenes.Run(0.5f);
 		Assert.Equal(Loading, menu.currentMenuState);
@@ -78,7 +82,7 @@ public class JobTests {
 	public void StoreShortcut(int sniper, bool cashStoreFirst, string scene){
 		PlayerPrefs.SetInt("OpenStore", 1);
 		PlayerPrefs.SetInt("Sniper", sniper);
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		Assert.True(Shown("store"));
 		Assert.Equal(0, PlayerPrefs.GetInt("OpenStore", 1));
 		if(cashStoreFirst) menu.openInappStore();
@@ -89,7 +93,7 @@ public class JobTests {
 
 	[Fact]
 	public void StartPlayingFadesAndLoadsMissionSelectionOnce(){
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		menu.loadMissionSelectionAfter(1);
 		Assert.True(Shown("fade"));
 		Scenes.Run(0.5f);
@@ -101,7 +105,7 @@ public class JobTests {
 
 	[Fact]
 	public void QuitEndsTheGame(){
-		Open("Menu").quitApplication();
+		OpenMenu().quitApplication();
 		Assert.True(PlayerLoop.quit);
 	}
 
@@ -110,7 +114,7 @@ public class JobTests {
 	[InlineData(0, new string[0])]
 	public void ClickSoundsNeedGameSound(int gameSound, string[] sounds){
 		PlayerPrefs.SetInt("GameSound", gameSound);
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		menu.playButtonClickSound();
 		menu.ButtonSound_play();
 		Assert.Equal(sounds, Sounds());
@@ -150,7 +154,7 @@ public class JobTests {
 
 	[Fact]
 	public void CashForAVideo(){
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		Get<CashDisplay>("cash").OnClickMoney();
 		Assert.Contains("Android call: RewardMoney", PlayerLoop.log);
 		Assert.Equal(0, Cash());
@@ -166,7 +170,7 @@ public class JobTests {
 	[InlineData(3, 0, "Unable To Play! Try Again.")]
 	[InlineData(4, 0, "Failed To Load! Try Again.")]
 	public void CashDialogResult(int status, int cash, string text){
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		menu.openInappStore();
 		PlayerPrefs.SetInt("RewardedVideoStatus", status);
 		Scenes.Run(0.5f);
@@ -177,7 +181,7 @@ public class JobTests {
 
 	[Fact]
 	public void CashDialogPaysAgainWhenShownAnew(){
-		MenuManager_2 menu = Open("Menu");
+		MenuManager_2 menu = OpenMenu();
 		PlayerPrefs.SetInt("RewardedVideoStatus", 1);
 		menu.openInappStore();
 		Scenes.Run(0);
