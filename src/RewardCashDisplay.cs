@@ -8,7 +8,7 @@ public class RewardCashDisplay : MonoBehaviour {
 
 	public FPSPlayer playerHealthScript;
 
-	private int temp;
+	private int reward;
 
 	public float
 		basicReward = 10000;
@@ -18,10 +18,10 @@ public class RewardCashDisplay : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Reward grows with remaining health, e.g. 10000 + 75 * 10 = 10750.
-		temp = (int)(basicReward + playerHealthScript.hitPoints * rewardMultiplier);
-		mText.text = "$"+temp;
+		reward = (int)(basicReward + playerHealthScript.hitPoints * rewardMultiplier);
+		mText.text = "$"+reward;
 		// Added every time this object starts, so each instance pays out once.
-		PlayerPrefs.SetInt("TOTAL_CASH",PlayerPrefs.GetInt("TOTAL_CASH",0)+temp);
+		PlayerPrefs.SetInt("TOTAL_CASH",PlayerPrefs.GetInt("TOTAL_CASH",0)+reward);
 	}
 	
 	// Update is called once per frame
