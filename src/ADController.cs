@@ -15,11 +15,11 @@ public class ADController : MonoBehaviour {
 	/// An interstitial ad, shown by the activity's ShowChaPing.
 	/// </summary>
 	public void ShowChaPing(){
-		using(AndroidJavaClass jlcs = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
-			using(AndroidJavaObject ajo = jlcs.GetStatic<AndroidJavaObject>("currentActivity"))
+			using(AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				ajo.Call("ShowChaPing");
+				activity.Call("ShowChaPing");
 			}
 		}
 	}

@@ -35,12 +35,12 @@ public class CashDisplay : MonoBehaviour {
 	{
 		Debug.Log("点击触发事件");
 		// Asks the current Android activity to run RewardMoney; only works on an Android device.
-		using(AndroidJavaClass jlcs = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
-			using(AndroidJavaObject ajo = jlcs.GetStatic<AndroidJavaObject>("currentActivity"))
+			using(AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
 				//执行安卓的方法
-				ajo.Call("RewardMoney");
+				activity.Call("RewardMoney");
 			}
 		}
 	}
